@@ -73,9 +73,9 @@ namespace Tracker
 
         private void Control_languages()
         {
-            label1.Text = Translate.Get("Track Creatures") + " : ";
+            label3.Text = Translate.Get("Track Creatures") + " : ";
             label2.Text = Translate.Get("Track Objects") + " : ";
-            label3.Text = Translate.Get("Listed") + " : ";
+            label1.Text = Translate.Get("Listed") + " : ";
             this.Text = Translate.Get("Tracker - Creatures/Objects");
 
         }
