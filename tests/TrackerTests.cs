@@ -118,6 +118,10 @@ public class TrackerTests
                 listed.SelectedItem = "Wolf";
                 Find<Button>(form, "buttonDelCreature").PerformClick();
                 Assert.Empty(listed.Items);
+
+                // Emptying the list clears the marks it set.
+                WaitForTick();
+                Assert.False(wolf.IsTracked);
             });
         }
         finally

@@ -45,6 +45,8 @@ namespace Tracker
         private Button buttonDelTracked;
         private Button buttonDelObject;
         private System.Windows.Forms.Timer timer1;
+        // Whether the last tick marked units by name, so that emptying the list clears them once.
+        private bool _namesTracked;
 
         /// <summary>
 
@@ -273,9 +275,9 @@ namespace Tracker
                 {
                     Close();
                 }
-                // With an empty list nothing is updated, so units keep the flag set on the last
-                // tick.
-                if (listBoxTracked.Items.Count > 0)
+                // With an empty list units are left alone, except for one pass after the list is
+                // emptied, which clears the marks set before.
+                if (listBoxTracked.Items.Count > 0 || _namesTracked)
                 {
                     //name
                     List<string> myList = new List<string>();
@@ -303,6 +305,8 @@ namespace Tracker
                         Others.DoEvents();
 
                     }
+
+                    _namesTracked = myList.Count > 0;
 
                 }
 
