@@ -53,15 +53,15 @@ public class TrackerTests
             ListBox chosen = Find<ListBox>(form, "listBox3");
 
             categories.SelectedItem = "Beasts";
-            Find<Button>(form, "buttonDelTracked").PerformClick();
+            Find<Button>(form, "buttonAddCreature").PerformClick();
             categories.SelectedItem = "Dragons";
-            Find<Button>(form, "buttonDelTracked").PerformClick();
-            Find<Button>(form, "buttonDelTracked").PerformClick();
+            Find<Button>(form, "buttonAddCreature").PerformClick();
+            Find<Button>(form, "buttonAddCreature").PerformClick();
             Assert.Equal(new[] { "Beasts", "Dragons" }, chosen.Items.Cast<string>());
             Assert.Equal(TrackCreatureFlags.Beasts | TrackCreatureFlags.Dragons, HostTracker.CreatureFlags);
 
             chosen.SelectedItem = "Beasts";
-            Find<Button>(form, "buttonDelObject").PerformClick();
+            Find<Button>(form, "buttonDelCreature").PerformClick();
             Assert.Equal(TrackCreatureFlags.Dragons, HostTracker.CreatureFlags);
         });
     }
@@ -76,13 +76,13 @@ public class TrackerTests
             ListBox categories = Find<ListBox>(form, "listBox2");
 
             categories.SelectedItem = "Herbs";
-            Find<Button>(form, "buttonAddCreature").PerformClick();
+            Find<Button>(form, "buttonAddObject").PerformClick();
             categories.SelectedItem = "Treasure";
-            Find<Button>(form, "buttonAddCreature").PerformClick();
+            Find<Button>(form, "buttonAddObject").PerformClick();
             Assert.Equal(TrackObjectFlags.Herbs | TrackObjectFlags.Treasure, HostTracker.ObjectFlags);
 
             Find<ListBox>(form, "listBox4").SelectedItem = "Herbs";
-            Find<Button>(form, "buttonAddObject").PerformClick();
+            Find<Button>(form, "buttonDelObject").PerformClick();
             Assert.Equal(TrackObjectFlags.Treasure, HostTracker.ObjectFlags);
         });
     }
@@ -116,7 +116,7 @@ public class TrackerTests
                 Assert.False(boar.IsTracked);
 
                 listed.SelectedItem = "Wolf";
-                Find<Button>(form, "buttonDelCreature").PerformClick();
+                Find<Button>(form, "buttonDelTracked").PerformClick();
                 Assert.Empty(listed.Items);
 
                 // Emptying the list clears the marks it set.

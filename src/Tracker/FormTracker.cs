@@ -39,11 +39,11 @@ namespace Tracker
         private ListBox listBoxObjectRemove;
         private ListBox listBoxTracked;
         private Button buttonAddTracked;
-        private Button buttonDelCreature;
-        private Button buttonAddCreature;
-        private Button buttonAddObject;
         private Button buttonDelTracked;
+        private Button buttonAddObject;
         private Button buttonDelObject;
+        private Button buttonAddCreature;
+        private Button buttonDelCreature;
         private System.Windows.Forms.Timer timer1;
         // Whether the last tick marked units by name, so that emptying the list clears them once.
         private bool _namesTracked;
@@ -107,7 +107,7 @@ namespace Tracker
         /// <summary>
         /// Removes the selected names from the tracked list.
         /// </summary>
-        private void buttonAdd_Click(object sender, EventArgs e)
+        private void buttonDelTracked_Click(object sender, EventArgs e)
         {
             if (listBoxTracked.SelectedItems.Count > 0)
             {
@@ -122,7 +122,7 @@ namespace Tracker
         }
 
 
-        private void buttonAdd1_Click(object sender, EventArgs e)
+        private void buttonAddTracked_Click(object sender, EventArgs e)
         {
 
             // Text made only of spaces is rejected. The duplicate check compares exact text, so
@@ -138,7 +138,7 @@ namespace Tracker
 
         }
 
-        private void buttonAdd2_Click(object sender, EventArgs e)
+        private void buttonAddObject_Click(object sender, EventArgs e)
         {
 
             if (listBoxObjectFlags.SelectedItems.Count > 0)
@@ -163,7 +163,7 @@ namespace Tracker
 
         }
 
-        private void buttonRemove2_Click(object sender, EventArgs e)
+        private void buttonDelObject_Click(object sender, EventArgs e)
         {
 
             if (listBoxObjectRemove.SelectedItems.Count > 0)
@@ -182,7 +182,7 @@ namespace Tracker
 
         }
 
-        private void buttonAdd_Click_1(object sender, EventArgs e)
+        private void buttonAddCreature_Click(object sender, EventArgs e)
         {
 
             if (listBoxCreatureFlags.SelectedItems.Count > 0)
@@ -205,7 +205,7 @@ namespace Tracker
 
         }
 
-        private void buttonRemove1_Click(object sender, EventArgs e)
+        private void buttonDelCreature_Click(object sender, EventArgs e)
         {
 
             if (listBoxCreatureRemove.SelectedItems.Count > 0)
@@ -385,15 +385,15 @@ namespace Tracker
 
             this.buttonAddTracked = new Button();
 
-            this.buttonDelCreature = new Button();
-
-            this.buttonAddCreature = new Button();
+            this.buttonDelTracked = new Button();
 
             this.buttonAddObject = new Button();
 
-            this.buttonDelTracked = new Button();
-
             this.buttonDelObject = new Button();
+
+            this.buttonAddCreature = new Button();
+
+            this.buttonDelCreature = new Button();
 
             this.label1 = new Label();
 
@@ -517,67 +517,7 @@ namespace Tracker
 
             this.buttonAddTracked.Text = ">";
 
-            this.buttonAddTracked.Click += new System.EventHandler(this.buttonAdd1_Click);
-
-            // 
-
-            // buttonDelCreature
-
-            // 
-
-            this.buttonDelCreature.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-
-            this.buttonDelCreature.Location = new Point(151, 312);
-
-            this.buttonDelCreature.Name = "buttonDelCreature";
-
-            this.buttonDelCreature.Size = new Size(37, 22);
-
-            this.buttonDelCreature.TabIndex = 7;
-
-            this.buttonDelCreature.Text = "<";
-
-            this.buttonDelCreature.Click += new System.EventHandler(this.buttonAdd_Click);
-
-            // 
-
-            // buttonAddCreature
-
-            // 
-
-            this.buttonAddCreature.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-
-            this.buttonAddCreature.Location = new Point(151, 179);
-
-            this.buttonAddCreature.Name = "buttonAddCreature";
-
-            this.buttonAddCreature.Size = new Size(37, 22);
-
-            this.buttonAddCreature.TabIndex = 8;
-
-            this.buttonAddCreature.Text = ">";
-
-            this.buttonAddCreature.Click += new System.EventHandler(this.buttonAdd2_Click);
-
-            // 
-
-            // buttonAddObject
-
-            // 
-
-            this.buttonAddObject.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-
-            this.buttonAddObject.Location = new Point(151, 207);
-
-            this.buttonAddObject.Name = "buttonAddObject";
-
-            this.buttonAddObject.Size = new Size(37, 22);
-
-            this.buttonAddObject.TabIndex = 9;
-
-            this.buttonAddObject.Text = "<";
-
-            this.buttonAddObject.Click += new System.EventHandler(this.buttonRemove2_Click);
+            this.buttonAddTracked.Click += new System.EventHandler(this.buttonAddTracked_Click);
 
             // 
 
@@ -587,17 +527,37 @@ namespace Tracker
 
             this.buttonDelTracked.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
-            this.buttonDelTracked.Location = new Point(151, 57);
+            this.buttonDelTracked.Location = new Point(151, 312);
 
             this.buttonDelTracked.Name = "buttonDelTracked";
 
             this.buttonDelTracked.Size = new Size(37, 22);
 
-            this.buttonDelTracked.TabIndex = 10;
+            this.buttonDelTracked.TabIndex = 7;
 
-            this.buttonDelTracked.Text = ">";
+            this.buttonDelTracked.Text = "<";
 
-            this.buttonDelTracked.Click += new System.EventHandler(this.buttonAdd_Click_1);
+            this.buttonDelTracked.Click += new System.EventHandler(this.buttonDelTracked_Click);
+
+            // 
+
+            // buttonAddObject
+
+            // 
+
+            this.buttonAddObject.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+
+            this.buttonAddObject.Location = new Point(151, 179);
+
+            this.buttonAddObject.Name = "buttonAddObject";
+
+            this.buttonAddObject.Size = new Size(37, 22);
+
+            this.buttonAddObject.TabIndex = 8;
+
+            this.buttonAddObject.Text = ">";
+
+            this.buttonAddObject.Click += new System.EventHandler(this.buttonAddObject_Click);
 
             // 
 
@@ -607,17 +567,57 @@ namespace Tracker
 
             this.buttonDelObject.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
 
-            this.buttonDelObject.Location = new Point(151, 85);
+            this.buttonDelObject.Location = new Point(151, 207);
 
             this.buttonDelObject.Name = "buttonDelObject";
 
             this.buttonDelObject.Size = new Size(37, 22);
 
-            this.buttonDelObject.TabIndex = 11;
+            this.buttonDelObject.TabIndex = 9;
 
             this.buttonDelObject.Text = "<";
 
-            this.buttonDelObject.Click += new System.EventHandler(this.buttonRemove1_Click);
+            this.buttonDelObject.Click += new System.EventHandler(this.buttonDelObject_Click);
+
+            // 
+
+            // buttonAddCreature
+
+            // 
+
+            this.buttonAddCreature.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+
+            this.buttonAddCreature.Location = new Point(151, 57);
+
+            this.buttonAddCreature.Name = "buttonAddCreature";
+
+            this.buttonAddCreature.Size = new Size(37, 22);
+
+            this.buttonAddCreature.TabIndex = 10;
+
+            this.buttonAddCreature.Text = ">";
+
+            this.buttonAddCreature.Click += new System.EventHandler(this.buttonAddCreature_Click);
+
+            // 
+
+            // buttonDelCreature
+
+            // 
+
+            this.buttonDelCreature.Font = new Font("Microsoft Sans Serif", 10.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+
+            this.buttonDelCreature.Location = new Point(151, 85);
+
+            this.buttonDelCreature.Name = "buttonDelCreature";
+
+            this.buttonDelCreature.Size = new Size(37, 22);
+
+            this.buttonDelCreature.TabIndex = 11;
+
+            this.buttonDelCreature.Text = "<";
+
+            this.buttonDelCreature.Click += new System.EventHandler(this.buttonDelCreature_Click);
 
             // 
 
@@ -695,15 +695,15 @@ namespace Tracker
 
             this.Controls.Add(this.label1);
 
-            this.Controls.Add(this.buttonDelObject);
-
-            this.Controls.Add(this.buttonDelTracked);
-
-            this.Controls.Add(this.buttonAddObject);
+            this.Controls.Add(this.buttonDelCreature);
 
             this.Controls.Add(this.buttonAddCreature);
 
-            this.Controls.Add(this.buttonDelCreature);
+            this.Controls.Add(this.buttonDelObject);
+
+            this.Controls.Add(this.buttonAddObject);
+
+            this.Controls.Add(this.buttonDelTracked);
 
             this.Controls.Add(this.buttonAddTracked);
 
