@@ -35,8 +35,8 @@ namespace Tracker
         private ListBox listBoxCreatureFlags;
         private ListBox listBoxObjectFlags;
         private TextBox textBoxAdd;
-        private ListBox listBoxCreatureRemove;
-        private ListBox listBoxObjectRemove;
+        private ListBox listBoxCreatureChosen;
+        private ListBox listBoxObjectChosen;
         private ListBox listBoxTracked;
         private Button buttonAddTracked;
         private Button buttonDelTracked;
@@ -148,10 +148,10 @@ namespace Tracker
                 {
 
                     // Categories already chosen are skipped, so repeated clicks add no duplicates.
-                    if (!listBoxObjectRemove.Items.Contains(listBoxObjectFlags.Items[listBoxObjectFlags.SelectedIndices[i]]))
+                    if (!listBoxObjectChosen.Items.Contains(listBoxObjectFlags.Items[listBoxObjectFlags.SelectedIndices[i]]))
                     {
 
-                        listBoxObjectRemove.Items.Add(listBoxObjectFlags.Items[listBoxObjectFlags.SelectedIndices[i]]);
+                        listBoxObjectChosen.Items.Add(listBoxObjectFlags.Items[listBoxObjectFlags.SelectedIndices[i]]);
 
                     }
                 }
@@ -166,13 +166,13 @@ namespace Tracker
         private void buttonDelObject_Click(object sender, EventArgs e)
         {
 
-            if (listBoxObjectRemove.SelectedItems.Count > 0)
+            if (listBoxObjectChosen.SelectedItems.Count > 0)
             {
 
-                for (int i = listBoxObjectRemove.SelectedIndices.Count - 1; i >= 0; i--)
+                for (int i = listBoxObjectChosen.SelectedIndices.Count - 1; i >= 0; i--)
                 {
 
-                    listBoxObjectRemove.Items.RemoveAt(listBoxObjectRemove.SelectedIndices[i]);
+                    listBoxObjectChosen.Items.RemoveAt(listBoxObjectChosen.SelectedIndices[i]);
 
                 }
 
@@ -191,10 +191,10 @@ namespace Tracker
                 for (int i = listBoxCreatureFlags.SelectedIndices.Count - 1; i >= 0; i--)
                 {
 
-                    if (!listBoxCreatureRemove.Items.Contains(listBoxCreatureFlags.Items[listBoxCreatureFlags.SelectedIndices[i]]))
+                    if (!listBoxCreatureChosen.Items.Contains(listBoxCreatureFlags.Items[listBoxCreatureFlags.SelectedIndices[i]]))
                     {
 
-                        listBoxCreatureRemove.Items.Add(listBoxCreatureFlags.Items[listBoxCreatureFlags.SelectedIndices[i]]);
+                        listBoxCreatureChosen.Items.Add(listBoxCreatureFlags.Items[listBoxCreatureFlags.SelectedIndices[i]]);
 
                     }
                 }
@@ -208,13 +208,13 @@ namespace Tracker
         private void buttonDelCreature_Click(object sender, EventArgs e)
         {
 
-            if (listBoxCreatureRemove.SelectedItems.Count > 0)
+            if (listBoxCreatureChosen.SelectedItems.Count > 0)
             {
 
-                for (int i = listBoxCreatureRemove.SelectedIndices.Count - 1; i >= 0; i--)
+                for (int i = listBoxCreatureChosen.SelectedIndices.Count - 1; i >= 0; i--)
                 {
 
-                    listBoxCreatureRemove.Items.RemoveAt(listBoxCreatureRemove.SelectedIndices[i]);
+                    listBoxCreatureChosen.Items.RemoveAt(listBoxCreatureChosen.SelectedIndices[i]);
 
                 }
 
@@ -233,10 +233,10 @@ namespace Tracker
 
             List<string> myList = new List<string>();
 
-            for (int i = 0; i <= listBoxCreatureRemove.Items.Count - 1; i++)
+            for (int i = 0; i <= listBoxCreatureChosen.Items.Count - 1; i++)
             {
 
-                myList.Add(listBoxCreatureRemove.Items[i].ToString());
+                myList.Add(listBoxCreatureChosen.Items[i].ToString());
 
             }
 
@@ -248,10 +248,10 @@ namespace Tracker
 
             List<string> myList2 = new List<string>();
 
-            for (int i = 0; i <= listBoxObjectRemove.Items.Count - 1; i++)
+            for (int i = 0; i <= listBoxObjectChosen.Items.Count - 1; i++)
             {
 
-                myList2.Add(listBoxObjectRemove.Items[i].ToString());
+                myList2.Add(listBoxObjectChosen.Items[i].ToString());
 
             }
 
@@ -377,9 +377,9 @@ namespace Tracker
 
             this.textBoxAdd = new TextBox();
 
-            this.listBoxCreatureRemove = new ListBox();
+            this.listBoxCreatureChosen = new ListBox();
 
-            this.listBoxObjectRemove = new ListBox();
+            this.listBoxObjectChosen = new ListBox();
 
             this.listBoxTracked = new ListBox();
 
@@ -457,15 +457,15 @@ namespace Tracker
 
             // 
 
-            this.listBoxCreatureRemove.FormattingEnabled = true;
+            this.listBoxCreatureChosen.FormattingEnabled = true;
 
-            this.listBoxCreatureRemove.Location = new Point(194, 35);
+            this.listBoxCreatureChosen.Location = new Point(194, 35);
 
-            this.listBoxCreatureRemove.Name = "listBox3";
+            this.listBoxCreatureChosen.Name = "listBox3";
 
-            this.listBoxCreatureRemove.Size = new Size(133, 95);
+            this.listBoxCreatureChosen.Size = new Size(133, 95);
 
-            this.listBoxCreatureRemove.TabIndex = 3;
+            this.listBoxCreatureChosen.TabIndex = 3;
 
             // 
 
@@ -473,15 +473,15 @@ namespace Tracker
 
             // 
 
-            this.listBoxObjectRemove.FormattingEnabled = true;
+            this.listBoxObjectChosen.FormattingEnabled = true;
 
-            this.listBoxObjectRemove.Location = new Point(194, 161);
+            this.listBoxObjectChosen.Location = new Point(194, 161);
 
-            this.listBoxObjectRemove.Name = "listBox4";
+            this.listBoxObjectChosen.Name = "listBox4";
 
-            this.listBoxObjectRemove.Size = new Size(133, 95);
+            this.listBoxObjectChosen.Size = new Size(133, 95);
 
-            this.listBoxObjectRemove.TabIndex = 4;
+            this.listBoxObjectChosen.TabIndex = 4;
 
             // 
 
@@ -709,9 +709,9 @@ namespace Tracker
 
             this.Controls.Add(this.listBoxTracked);
 
-            this.Controls.Add(this.listBoxObjectRemove);
+            this.Controls.Add(this.listBoxObjectChosen);
 
-            this.Controls.Add(this.listBoxCreatureRemove);
+            this.Controls.Add(this.listBoxCreatureChosen);
 
             this.Controls.Add(this.textBoxAdd);
 
