@@ -49,8 +49,8 @@ public class TrackerTests
         RunInWindow(form =>
         {
             Assert.Equal((TrackCreatureFlags)0, HostTracker.CreatureFlags);
-            ListBox categories = Find<ListBox>(form, "listBox1");
-            ListBox chosen = Find<ListBox>(form, "listBox3");
+            ListBox categories = Find<ListBox>(form, "listBoxCreatureFlags");
+            ListBox chosen = Find<ListBox>(form, "listBoxCreatureChosen");
 
             categories.SelectedItem = "Beasts";
             Find<Button>(form, "buttonAddCreature").PerformClick();
@@ -73,7 +73,7 @@ public class TrackerTests
         RunInWindow(form =>
         {
             Assert.Equal((TrackObjectFlags)0, HostTracker.ObjectFlags);
-            ListBox categories = Find<ListBox>(form, "listBox2");
+            ListBox categories = Find<ListBox>(form, "listBoxObjectFlags");
 
             categories.SelectedItem = "Herbs";
             Find<Button>(form, "buttonAddObject").PerformClick();
@@ -81,7 +81,7 @@ public class TrackerTests
             Find<Button>(form, "buttonAddObject").PerformClick();
             Assert.Equal(TrackObjectFlags.Herbs | TrackObjectFlags.Treasure, HostTracker.ObjectFlags);
 
-            Find<ListBox>(form, "listBox4").SelectedItem = "Herbs";
+            Find<ListBox>(form, "listBoxObjectChosen").SelectedItem = "Herbs";
             Find<Button>(form, "buttonDelObject").PerformClick();
             Assert.Equal(TrackObjectFlags.Treasure, HostTracker.ObjectFlags);
         });
@@ -97,8 +97,8 @@ public class TrackerTests
         {
             RunInWindow(form =>
             {
-                TextBox name = Find<TextBox>(form, "textBox1");
-                ListBox listed = Find<ListBox>(form, "listBox5");
+                TextBox name = Find<TextBox>(form, "textBoxAdd");
+                ListBox listed = Find<ListBox>(form, "listBoxTracked");
                 Button add = Find<Button>(form, "buttonAddTracked");
 
                 name.Text = "   ";

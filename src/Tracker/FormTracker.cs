@@ -320,7 +320,7 @@ namespace Tracker
 
         }
 
-        private void MinimapButton_FormClosing(object sender, FormClosingEventArgs e)
+        private void FormTracker_FormClosing(object sender, FormClosingEventArgs e)
         {
 
             // The timer is disabled first so no tick runs while the product is being stopped.
@@ -407,7 +407,7 @@ namespace Tracker
 
             // 
 
-            // listBox1
+            // listBoxCreatureFlags
 
             // 
 
@@ -415,7 +415,7 @@ namespace Tracker
 
             this.listBoxCreatureFlags.Location = new Point(12, 35);
 
-            this.listBoxCreatureFlags.Name = "listBox1";
+            this.listBoxCreatureFlags.Name = "listBoxCreatureFlags";
 
             this.listBoxCreatureFlags.Size = new Size(133, 95);
 
@@ -423,7 +423,7 @@ namespace Tracker
 
             // 
 
-            // listBox2
+            // listBoxObjectFlags
 
             // 
 
@@ -431,7 +431,7 @@ namespace Tracker
 
             this.listBoxObjectFlags.Location = new Point(12, 161);
 
-            this.listBoxObjectFlags.Name = "listBox2";
+            this.listBoxObjectFlags.Name = "listBoxObjectFlags";
 
             this.listBoxObjectFlags.Size = new Size(133, 95);
 
@@ -439,13 +439,13 @@ namespace Tracker
 
             // 
 
-            // textBox1
+            // textBoxAdd
 
             // 
 
             this.textBoxAdd.Location = new Point(12, 295);
 
-            this.textBoxAdd.Name = "textBox1";
+            this.textBoxAdd.Name = "textBoxAdd";
 
             this.textBoxAdd.Size = new Size(133, 22);
 
@@ -453,7 +453,7 @@ namespace Tracker
 
             // 
 
-            // listBox3
+            // listBoxCreatureChosen
 
             // 
 
@@ -461,7 +461,7 @@ namespace Tracker
 
             this.listBoxCreatureChosen.Location = new Point(194, 35);
 
-            this.listBoxCreatureChosen.Name = "listBox3";
+            this.listBoxCreatureChosen.Name = "listBoxCreatureChosen";
 
             this.listBoxCreatureChosen.Size = new Size(133, 95);
 
@@ -469,7 +469,7 @@ namespace Tracker
 
             // 
 
-            // listBox4
+            // listBoxObjectChosen
 
             // 
 
@@ -477,7 +477,7 @@ namespace Tracker
 
             this.listBoxObjectChosen.Location = new Point(194, 161);
 
-            this.listBoxObjectChosen.Name = "listBox4";
+            this.listBoxObjectChosen.Name = "listBoxObjectChosen";
 
             this.listBoxObjectChosen.Size = new Size(133, 95);
 
@@ -485,7 +485,7 @@ namespace Tracker
 
             // 
 
-            // listBox5
+            // listBoxTracked
 
             // 
 
@@ -493,7 +493,7 @@ namespace Tracker
 
             this.listBoxTracked.Location = new Point(194, 275);
 
-            this.listBoxTracked.Name = "listBox5";
+            this.listBoxTracked.Name = "listBoxTracked";
 
             this.listBoxTracked.Size = new Size(133, 69);
 
@@ -681,7 +681,7 @@ namespace Tracker
 
             // 
 
-            // MinimapButton
+            // FormTracker
 
             // 
 
@@ -731,11 +731,11 @@ namespace Tracker
 
             this.MinimumSize = new Size(355, 392);
 
-            this.Name = "MinimapButton";
+            this.Name = "FormTracker";
 
             this.Text = "Tracker - Creatures/Objects";
 
-            this.FormClosing += new FormClosingEventHandler(this.MinimapButton_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.FormTracker_FormClosing);
 
             this.ResumeLayout(false);
 
