@@ -8,7 +8,6 @@ using robotManager.Products;
 
 using wManager.Wow.ObjectManager;
 
-using Tracker;
 
 using wManager.Wow.Helpers;
 
@@ -231,33 +230,33 @@ namespace Tracker
         private void Control_Effects()
         {
 
-            List<string> myList = new List<string>();
+            List<string> creatureFlags = new List<string>();
 
             for (int i = 0; i <= listBoxCreatureChosen.Items.Count - 1; i++)
             {
 
-                myList.Add(listBoxCreatureChosen.Items[i].ToString());
+                creatureFlags.Add(listBoxCreatureChosen.Items[i].ToString());
 
             }
 
 
 
-            wManager.Wow.Helpers.Tracker.TrackCreatureFlags(myList);
+            wManager.Wow.Helpers.Tracker.TrackCreatureFlags(creatureFlags);
 
 
 
-            List<string> myList2 = new List<string>();
+            List<string> objectFlags = new List<string>();
 
             for (int i = 0; i <= listBoxObjectChosen.Items.Count - 1; i++)
             {
 
-                myList2.Add(listBoxObjectChosen.Items[i].ToString());
+                objectFlags.Add(listBoxObjectChosen.Items[i].ToString());
 
             }
 
 
 
-            wManager.Wow.Helpers.Tracker.TrackObjectFlags(myList2);
+            wManager.Wow.Helpers.Tracker.TrackObjectFlags(objectFlags);
 
 
 
@@ -280,12 +279,12 @@ namespace Tracker
                 if (listBoxTracked.Items.Count > 0 || _namesTracked)
                 {
                     //name
-                    List<string> myList = new List<string>();
+                    List<string> names = new List<string>();
 
                     for (int i = 0; i <= listBoxTracked.Items.Count - 1; i++)
                     {
 
-                        myList.Add(listBoxTracked.Items[i].ToString());
+                        names.Add(listBoxTracked.Items[i].ToString());
 
                         Others.DoEvents();
 
@@ -300,13 +299,13 @@ namespace Tracker
 
                         // Units whose name is not listed are cleared. The match is exact and
                         // case-sensitive.
-                        units[i].IsTracked = myList.Contains(units[i].Name);
+                        units[i].IsTracked = names.Contains(units[i].Name);
 
                         Others.DoEvents();
 
                     }
 
-                    _namesTracked = myList.Count > 0;
+                    _namesTracked = names.Count > 0;
 
                 }
 
